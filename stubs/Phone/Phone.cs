@@ -115,7 +115,8 @@ namespace ZenleNex.Stubs
         }
 
         // As a platform does: the pages on screen are enabled and appear, those gone disappear,
-        // and the work posted to the main thread runs until it has been quiet for a moment.
+        // and the work posted to the main thread runs until it and the thread pool have been quiet
+        // for a moment.
         static void Show()
         {
             do
@@ -130,7 +131,7 @@ namespace ZenleNex.Stubs
                 }
                 shown = pages;
             }
-            while (!Closed && mainThread.RunNext(TimeSpan.FromMilliseconds(300)));
+            while (!Closed && (mainThread.RunNext(TimeSpan.FromMilliseconds(300)) || ThreadPool.PendingWorkItemCount > 0));
         }
 
         static void Render(Element element, List<string> lines)
