@@ -47,7 +47,7 @@ namespace ZenleNex
 
 					double delta = valore - parteIntera;
 
-					ePay.Text = (parteIntera + (delta > 0.5 ? 0.5d : 0.0)).ToString();
+					ePay.Text = (parteIntera + (delta >= 0.5 ? 0.5d : 0.0)).ToString();
 				}
 			});
 		}
