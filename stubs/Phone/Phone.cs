@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
@@ -73,7 +72,6 @@ namespace ZenleNex.Stubs
             Screen();
             var words = command.Trim().Split(new[] { ' ' }, 3);
             int.TryParse(words.ElementAtOrDefault(1), out var number);
-            var top = Application.Current.MainPage;
             if (words[0] == "tab" && Visible().OfType<TabbedPage>().FirstOrDefault() is TabbedPage tabs && number >= 1 && number <= tabs.Children.Count)
                 tabs.CurrentPage = tabs.Children[number - 1];
             else if ((words[0] == "tap" || words[0] == "type") && number >= 1 && number <= usable.Count)
@@ -85,7 +83,7 @@ namespace ZenleNex.Stubs
                 if (!navigating.Cancel)
                     Console.WriteLine("web page loads " + words[1]);
             }
-            else if (words[0] == "back" && top is NavigationPage navigation && navigation.StackDepth > 1)
+            else if (words[0] == "back" && Application.Current.MainPage is NavigationPage navigation && navigation.StackDepth > 1)
                 navigation.PopAsync();
             else
                 Console.WriteLine(Help);
