@@ -2,6 +2,7 @@ using Firebase.Xamarin.Database;
 using Firebase.Xamarin.Database.Query;
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Threading.Tasks;
 
@@ -19,8 +20,8 @@ namespace ZenleNex
         public NewsDataStore()
         {
 
-            // The constructor blocks on the download; any failure, including a bad date in the
-            // sort, is swallowed and leaves whatever the list held.
+            // The constructor blocks on the download; a failed download is logged and gives the
+            // placeholder entry below.
             try
             {
 
@@ -29,7 +30,11 @@ namespace ZenleNex
            .OnceAsync<News>().ContinueWith(d => {
 
 
-               foreach (var thing in d.Result)
+               if (d.IsFaulted)
+               {
+                   Debug.WriteLine(d.Exception);
+               }
+               else foreach (var thing in d.Result)
                {
                    items.Add(thing.Object);
                }
@@ -45,16 +50,17 @@ namespace ZenleNex
                    items.Add(new News { Enabled = true, Active = true, StartDate = DateTime.Now.ToString(), Title = AppResources.nonewslabel });
                }
                // Only active offers are kept; the second OrderByDescending becomes the main key,
-               // so enabled offers come first and each group is newest first. DateTime.Parse
-               // throws on any StartDate it cannot read.
-               items = items.Where(x => x.Active == true).OrderByDescending(x =>  DateTime.Parse( x.StartDate ) ).OrderByDescending(x => x.Enabled).ToList();
+               // so enabled offers come first and each group is newest first. A StartDate that
+               // cannot be read sorts last in its group.
+               items = items.Where(x => x.Active == true).OrderByDescending(x =>  DateTime.TryParse( x.StartDate, out var date ) ? date : DateTime.MinValue ).OrderByDescending(x => x.Enabled).ToList();
              
                
 
            }).Wait();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Debug.WriteLine(ex);
             }
 
         }

@@ -14,7 +14,7 @@ namespace ZenleNex.Tests
             var output = TestPhone.Start();
             var tabs = (TabbedPage)((NavigationPage)Application.Current.MainPage).CurrentPage;
             var items = ((NewsViewModel)tabs.CurrentPage.BindingContext).Items;
-            Assert.Equal(new[] { "Nuova", "Vecchia", "Spenta" }, items.Select(news => news.Title));
+            Assert.Equal(new[] { "Nuova", "Vecchia", "Senza data", "Spenta" }, items.Select(news => news.Title));
             Assert.Contains("2. image http://shop.example/nuova.png " + items[0].Label, Phone.Screen());
 
             Phone.Do("tap 2");
@@ -24,13 +24,17 @@ namespace ZenleNex.Tests
         }
 
         [Fact]
-        public void AnEmptyOffersNodeGivesOneNoNewsRow()
+        public void AnEmptyOffersNodeOrAFailedDownloadGivesOneNoNewsRow()
         {
             try
             {
-                Environment.SetEnvironmentVariable("FIREBASE_URL", TestPhone.ServerUrl + "empty/");
-                var news = Assert.Single(new NewsDataStore().GetItemsAsync().Result);
-                Assert.Equal(AppResources.nonewslabel, news.Title);
+                // Port 1 of this machine has no server, so the download fails.
+                foreach (var url in new[] { TestPhone.ServerUrl + "empty/", "http://127.0.0.1:1/" })
+                {
+                    Environment.SetEnvironmentVariable("FIREBASE_URL", url);
+                    var news = Assert.Single(new NewsDataStore().GetItemsAsync().Result);
+                    Assert.Equal(AppResources.nonewslabel, news.Title);
+                }
             }
             finally
             {
