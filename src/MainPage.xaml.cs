@@ -9,8 +9,8 @@ namespace ZenleNex
     {
 		public MainPage()
 		{
-			Page page1;
-			Page page2;
+			Page page_items;
+			Page page_about;
             Page page_share;
             Page page_calc;
             Page page_news;
@@ -19,23 +19,23 @@ namespace ZenleNex
             // and tab icons are set only there.
             if (Device.RuntimePlatform == Device.iOS)
 			{
-				page1 = new NavigationPage(new ItemsPage()){Title = AppResources.tab1label};
-				page2 = new NavigationPage(new AboutPage()){Title = AppResources.tab2label};
+				page_items = new NavigationPage(new ItemsPage()){Title = AppResources.tab1label};
+				page_about = new NavigationPage(new AboutPage()){Title = AppResources.tab2label};
                 page_share = new NavigationPage(new SharePage()) { Title = AppResources.tab3label };
                 page_calc = new NavigationPage(new CalcPage()) { Title = AppResources.tab4label };
                 page_news = new NavigationPage(new NewsPage()) { Title = AppResources.tab5label };
 
 
-                page1.Icon = "tab_feed.png";
-				page2.Icon = "tab_about.png";
+                page_items.Icon = "tab_feed.png";
+				page_about.Icon = "tab_about.png";
                 page_share.Icon = "tab_about.png";
                 page_calc.Icon = "tab_about.png";
                 page_news.Icon = "tab_about.png"; 
             }
             else
             {
-                page1 = new ItemsPage { Title = AppResources.tab1label };
-                page2 = new AboutPage { Title = AppResources.tab2label };
+                page_items = new ItemsPage { Title = AppResources.tab1label };
+                page_about = new AboutPage { Title = AppResources.tab2label };
                 page_share = new SharePage { Title = AppResources.tab3label };
                 page_calc = new CalcPage { Title = AppResources.tab4label };
                 page_news = new NewsPage { Title = AppResources.tab5label };
@@ -44,7 +44,7 @@ namespace ZenleNex
             // The news tab is added first, so it opens by default and its title becomes the
             // initial page title.
             this.Children.Add(page_news);       
-            this.Children.Add(page1);
+            this.Children.Add(page_items);
             this.Children.Add(page_share);
             this.Children.Add(page_calc);
 

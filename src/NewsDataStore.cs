@@ -34,9 +34,9 @@ namespace ZenleNex
                {
                    Debug.WriteLine(d.Exception);
                }
-               else foreach (var thing in d.Result)
+               else foreach (var offer in d.Result)
                {
-                   items.Add(thing.Object);
+                   items.Add(offer.Object);
                }
 
                if (items == null)
