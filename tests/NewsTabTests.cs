@@ -6,7 +6,7 @@ using ZenleNex.Stubs;
 
 namespace ZenleNex.Tests
 {
-    public class NewsJobTests
+    public class NewsTabTests
     {
         [Fact]
         public void TheNewsTabListsActiveOffersEnabledFirstAndNewestFirstAndOpensTheirLinks()
